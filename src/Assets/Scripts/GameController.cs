@@ -3420,6 +3420,8 @@ public class GameController : MonoBehaviour
     public void ButtonOtherGamePushed()
     {
         _audios[1].PlayOneShot(AC_Button);
+        ADRenkeiCR.instance.Parent = Panel;
+        ADRenkeiCR.Panel_Active = true;
     }
 
     public void ButtonSharePushed()
@@ -3450,6 +3452,7 @@ public class GameController : MonoBehaviour
             text = "";
             URL = "https://itunes.apple.com/jp/app/timemachine-taimutoraberu/id1203577748?l=ja&ls=1&mt=8";
         }
+        StartCoroutine(Welletec8CoreModel.ShareApplication(text, URL, imagePath));
     }
 
     public IEnumerator Capture(System.Action callback = null)

@@ -43,6 +43,8 @@ public class ADRenkeiCR : MonoBehaviour
     private List<ADRenkeiInfo> ListInfo = new List<ADRenkeiInfo>();
     private Dictionary<string, Sprite> DicIconSprite = new Dictionary<string, Sprite>();
     private int ItemCount = 0;
+    //アプリ一覧のアドレス
+    public static string url = "https://d.gameportal.example/game/adrenkei/list";
     #endregion
 
     #region Properties
@@ -166,7 +168,7 @@ public class ADRenkeiCR : MonoBehaviour
             //すでに取得済み
             return;
         }
-
+        StartCoroutine(GetList());
     }
 
     void Update()
@@ -204,6 +206,23 @@ public class ADRenkeiCR : MonoBehaviour
         //Small
         if (PanelSmall_Active)
         {
+            if (Parent != null && PanelSmall != null)
+            {
+                if (PanelSmall.transform.parent != Parent)
+                {
+                    PanelSmall.gameObject.SetActive(false);
+                    PanelSmall.transform.SetParent(Parent, false);
+                    if (PanelSmall_SetFirst)
+                    {
+                        PanelSmall.transform.SetAsFirstSibling();
+                    }
+                    if (PanelSmall_SetLast)
+                    {
+                        PanelSmall.transform.SetAsLastSibling();
+                    }
+                }
+                PanelSmall.gameObject.SetActive(true);
+            }
         }
         else
         {
@@ -216,6 +235,41 @@ public class ADRenkeiCR : MonoBehaviour
     #endregion
 
     #region Coroutine
+    //アプリ一覧(タブ区切り、1行目は列名)を取得し、アイコンを読み込む
+    private IEnumerator GetList()
+    {
+        using (UnityWebRequest www = UnityWebRequest.Get(url))
+        {
+            yield return www.SendWebRequest();
+            if (www.isNetworkError || www.isHttpError)
+            {
+                Debug.Log(www.error);
+                yield break;
+            }
+            string[] lines = www.downloadHandler.text.Split(new char[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            List<string> keys = new List<string>(lines[0].Split('\t'));
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] values = lines[i].Split('\t');
+                ADRenkeiInfo info = new ADRenkeiInfo();
+                info.ImageIconURL = values[keys.IndexOf(Key_ImageIconURL)];
+                info.AppName = values[keys.IndexOf(Key_AppName)];
+                info.Description = values[keys.IndexOf(Key_Description)];
+                info.IosURL = values[keys.IndexOf(Key_iOSURL)];
+                info.AndroidURL = values[keys.IndexOf(Key_AndroidURL)];
+                info.ShowOrder = int.Parse(values[keys.IndexOf(Key_ShowOrder)]);
+                info.Description_Long = values[keys.IndexOf(Key_Description_Long)];
+                ListInfo.Add(info);
+            }
+            ItemCount = ListInfo.Count;
+            //CreatePanelでListInfoが並び替えられるため、先に一覧を写す
+            foreach (ADRenkeiInfo info in ListInfo.ToArray())
+            {
+                StartCoroutine(GetImage(info.ImageIconURL, "ADRenkei_" + Path.GetFileName(info.ImageIconURL), DicIconSprite, false));
+            }
+        }
+    }
+
     private IEnumerator GetImage(string url, string fileName, Dictionary<string, Sprite> dic, bool forceUpdate)
     {
         //キャッシュ済みの場合は、キャッシュを読み込む

@@ -179,6 +179,8 @@ public class TalkDataController : MonoBehaviour {
 	private List<string> _ListTalkIDStock_Grobal;
 	private List<int> _ListTalkIDStock_Local;
 	private DataManager _dataManager;
+	// トークデータサーバーのアドレス
+	public static string url = "https://d.gameportal.example/game/timemachine/talk";
 
 	private Dictionary<string, List<page>> ConvertCsvToTalkData(string Data) {
 		Dictionary<string, List<page>> _Dic = new Dictionary<string, List<page>>();
@@ -237,6 +239,38 @@ public class TalkDataController : MonoBehaviour {
 		System.DateTime _DateTime = _dataManager.LastCheckedTime;
 		_DateTime = System.TimeZoneInfo.ConvertTimeToUtc(_DateTime);
 		Debug.Log("LastCheckedTime(UTC) = " + _DateTime);
+		StartCoroutine(FetchTalkData(_DateTime));
+	}
+
+	// 前回チェック以降に更新されたトークファイルを取得する
+	private System.Collections.IEnumerator FetchTalkData(System.DateTime since) {
+		UnityWebRequest _Request = UnityWebRequest.Get(url + "/list?since=" + since.ToString("yyyyMMddHHmmss"));
+		yield return _Request.SendWebRequest();
+		if(_Request.isNetworkError || _Request.isHttpError) {
+			_Status = Status.Complete_Error;
+			yield break;
+		}
+		string[] _Names = _Request.downloadHandler.text.Split(new char[] { '\n', '\r' }, System.StringSplitOptions.RemoveEmptyEntries);
+		// ファイル名リストは取得済みのものに追加する
+		_ListNewFileName = new List<string>(_dataManager.TalkDataFileNameList);
+		_ListNewFileData = new List<string>();
+		_FileCount = _Names.Length;
+		_FinishedFetchCount = 0;
+		foreach(string _Name in _Names) {
+			UnityWebRequest _File = UnityWebRequest.Get(url + "/files/" + _Name);
+			yield return _File.SendWebRequest();
+			if(_File.isNetworkError || _File.isHttpError) {
+				_Status = Status.Complete_Error;
+				yield break;
+			}
+			_dataManager.SetTalkDataOriginal(_Name, _File.downloadHandler.text);
+			if(!_ListNewFileName.Contains(_Name)) {
+				_ListNewFileName.Add(_Name);
+			}
+			_ListNewFileData.Add(_File.downloadHandler.text);
+			_FinishedFetchCount++;
+		}
+		_FetchIsDone = false;
 	}
 
 	private List<page> GetLocalTalkData(int index) {

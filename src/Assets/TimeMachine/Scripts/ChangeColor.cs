@@ -117,6 +117,16 @@ public class ChangeColor : MonoBehaviour
         Head.sprite = _ImageHeadDic[cType];
     }
 
+    public void ChangeSison(ref SpriteRenderer Head, ref SpriteRenderer Body, SisonColorType cType)
+    {
+        if (!_ImageHeadDic.ContainsKey(cType))
+        {
+            Reflesh();
+        }
+        Head.sprite = _ImageHeadDic[cType];
+        Body.sprite = _ImageBodyDic[cType];
+    }
+
     public void ChangeTextColor(ref Text text, SisonColorType cType)
     {
         if (text == null)

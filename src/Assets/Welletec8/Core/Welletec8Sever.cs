@@ -36,7 +36,7 @@ public class Welletec8Sever : SingletonMono<Welletec8Sever> {
 	private static string delurl="/apis/userDel/";
 	internal void SaveData(string uid, string json, System.Action<string> p,string url=null)
 	{
-		if (url == null) url = saveurl;
+		if (url == null) url = Welletec8Sever.url + saveurl;
 
 		UnityEngine.Debug.Log("welletec8 save data  " + uid + "  " + json);
 		UnityEngine.WWWForm form = new UnityEngine.WWWForm();
@@ -48,7 +48,7 @@ public class Welletec8Sever : SingletonMono<Welletec8Sever> {
 
 	internal void LoadData(string uid, System.Action<string,string> p,string url=null)
 	{
-		if (url == null) url = loadurl;
+		if (url == null) url = Welletec8Sever.url + loadurl;
 
 		UnityEngine.Debug.Log("welletec8 load data  " + uid);
 		UnityEngine.WWWForm form = new UnityEngine.WWWForm();
@@ -58,7 +58,7 @@ public class Welletec8Sever : SingletonMono<Welletec8Sever> {
 	}
 	internal void DelData(string uid,string key, System.Action<string> p,string url=null)
 	{
-		if (url == null) url = delurl;
+		if (url == null) url = Welletec8Sever.url + delurl;
 
 		UnityEngine.Debug.Log("welletec8 delete data  " + uid+"  "+key);
 		UnityEngine.WWWForm form = new UnityEngine.WWWForm();
