@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not Unity): GameObject and Transform, written from the game scripts' calls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -85,15 +84,12 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Transform : Component, IEnumerable
+    public sealed class Transform : Component
     {
         Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get => parentT; set => SetParent(value, true); }
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+        public Transform parent => parentT;
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
