@@ -72,7 +72,11 @@ public static class Game
                 return Run("press Item_" + item) == null ? null : item + " can't be picked now";
             case "pause": Host.Pause(true); return null;
             case "resume": Host.Pause(false); break;
-            case "scene": Host.StartScene(arg); break;
+            case "scene":
+                // the colour scene stays behind its purchase, as in the game
+                if (arg == "ColorChangeScene" && PlayerPrefs.GetInt("ChangeColor_Purchased", 0) != 1) return "ColorChangeScene is not bought";
+                Host.StartScene(arg);
+                break;
             case "quit": Host.Quit(); Ended = true; return null;
             default: return "unknown command " + parts[0] + " (tap, wait S, press NAME, item NAME, pause, resume, scene NAME, quit)";
         }
