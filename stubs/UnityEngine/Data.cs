@@ -47,6 +47,7 @@ namespace UnityEngine
         public static void Log(object message) => Write(message?.ToString());
         public static void LogWarning(object message) => Write("Warning: " + message);
         public static void LogError(object message) => Write("Error: " + message);
+        public static void LogException(System.Exception exception) => Write("Exception: " + exception);
 
         // a finalizer (TalkDataController's) may log from another thread
         static void Write(string line)

@@ -18,9 +18,18 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => listeners.Add(call);
 
+        // As Unity: a listener's exception is logged and the others go on.
         public void Invoke()
         {
-            foreach (var l in listeners.ToArray()) l();
+            foreach (var l in listeners.ToArray())
+            {
+                try { l(); }
+                catch (Exception e)
+                {
+                    Host.Exceptions.Add(e);
+                    Debug.LogException(e);
+                }
+            }
         }
 
         // As Unity's persistent listeners: a listener on an object inside the copied hierarchy points at its copy.
