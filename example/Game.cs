@@ -8,6 +8,7 @@ public static class Game
 {
     static int askedSeen, urlsSeen;
     static string sharedSeen, purchaseSeen;
+    static (Animator, int) awaySeen;   // the time-away text's animator and its appearances reported
 
     // True after `quit`.
     public static bool Ended { get; private set; }
@@ -61,7 +62,10 @@ public static class Game
                 Host.Wait(seconds);
                 return null;
             case "press":
-                var button = Buttons().FirstOrDefault(b => Name(b.gameObject) == arg);
+                // NAME, or NAME N for the Nth button of that name (the other games' apps, in the panel's order)
+                var m = Regex.Match(arg, "^(.*?)(?: +([0-9]+))?$");
+                int nth = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) - 1 : 0;
+                var button = Buttons().Where(b => Name(b.gameObject) == m.Groups[1].Value).ElementAtOrDefault(nth);
                 if (button == null) return "no button " + arg + " to press";
                 button.onClick.Invoke();
                 break;
@@ -72,13 +76,8 @@ public static class Game
                 return Run("press Item_" + item) == null ? null : item + " can't be picked now";
             case "pause": Host.Pause(true); return null;
             case "resume": Host.Pause(false); break;
-            case "scene":
-                // the colour scene stays behind its purchase, as in the game
-                if (arg == "ColorChangeScene" && PlayerPrefs.GetInt("ChangeColor_Purchased", 0) != 1) return "ColorChangeScene is not bought";
-                Host.StartScene(arg);
-                break;
             case "quit": Host.Quit(); Ended = true; return null;
-            default: return "unknown command " + parts[0] + " (tap, wait S, press NAME, item NAME, pause, resume, scene NAME, quit)";
+            default: return "unknown command " + parts[0] + " (tap, wait S, press NAME [N], item NAME, pause, resume, quit)";
         }
         Settle();
         return null;
@@ -103,7 +102,11 @@ public static class Game
         void Line(string label, string value) { if (!string.IsNullOrEmpty(value)) sb.Append(label + ": " + Regex.Replace(value.Trim(), "\\s*\n\\s*", " / ") + "\n"); }
 
         Line("talk", Talk());
-        Line("title", string.Join(" | ", Shown<Text>().Where(IsTitle).Select(t => t.text).Where(s => !string.IsNullOrEmpty(s))));
+        // the time-away text shows from each appear animation on, in the report after it
+        var away = Shown<Text>().FirstOrDefault(t => t.name == "TextTimePassed")?.GetComponent<Animator>();
+        bool awayShown = away != null && away.Triggers.Count > (awaySeen.Item1 == away ? awaySeen.Item2 : 0);
+        awaySeen = (away, away?.Triggers.Count ?? 0);
+        Line("title", string.Join(" | ", Shown<Text>().Where(t => IsTitle(t) || (awayShown && t.gameObject == away.gameObject)).Select(t => t.text).Where(s => !string.IsNullOrEmpty(s))));
         var data = Shown<GameController>().FirstOrDefault()?.GetComponent<DataManager>();
         if (data != null) Line("status", "money ￥" + data.GetMoney() + "  HP " + data.GetHP() + "  EN " + data.GetEN() + "  EXP " + data.GetEXP());
         Line("result", string.Join(" | ", Shown<ResultTextCR>().Select(r => r._TextResult.text)));

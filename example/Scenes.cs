@@ -260,6 +260,8 @@ public static class Scenes
         Set(pc, "Content", Obj("Content", panel.transform).transform);
         // its close button: the panel's close, then the end of its hide animation (an animation event)
         Btn("ButtonCloseADRenkei", panel.transform, pc.ButtonClosePushed).onClick.AddListener(pc.SetActiveFalse_Self);
+        // and the end of its show animation, each time it shows (an animation event too)
+        panel.AddComponent<ShowAnimationEnd>();
         var button = Obj("ButtonADRenkeiCR");
         var bc = button.AddComponent<ButtonADRenkeiCR>();
         bc.ImageIcon = button.AddComponent<Image>();
@@ -358,4 +360,10 @@ public static class Scenes
         }
         throw new MissingFieldException(target.GetType().Name, field);
     }
+}
+
+// The other-games panel's show animation, played when the panel is shown: its animation event calls ButtonAllActive.
+class ShowAnimationEnd : MonoBehaviour
+{
+    void OnEnable() => GetComponent<PanelADRenkeiCR>().ButtonAllActive();
 }

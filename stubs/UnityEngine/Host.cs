@@ -143,10 +143,15 @@ namespace UnityEngine
             }
         }
 
+        // On activation: Awake the first time, then OnEnable each time.
         internal static void AwakeTree(GameObject go)
         {
             if (!go.activeInHierarchy) return;
-            foreach (var c in go.components.ToArray()) Awake(c);
+            foreach (var c in go.components.ToArray())
+            {
+                Awake(c);
+                if (c is MonoBehaviour mb && mb.isEnabled) Send(mb, "OnEnable");
+            }
             foreach (var child in go.transform.children.ToArray()) AwakeTree(child.gameObject);
         }
 

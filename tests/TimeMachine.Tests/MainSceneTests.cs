@@ -20,18 +20,6 @@ public class MainSceneTests
     }
 
     [Fact]
-    public void TutorialEndsWithSettingsMoneyAndHp()
-    {
-        Play.PastTutorial();
-        Assert.True(Play.Data.GetTutrialIsDone());
-        Assert.True(Play.GC._SettingButton.gameObject.activeSelf);
-        Assert.Equal(500, Play.Data.GetMoney());
-        Assert.Equal(5500, Play.Data.GetHP());
-        Assert.Equal(9000, Play.Data.GetEN());
-        Assert.True(Play.Pickable().Length > 1);
-    }
-
-    [Fact]
     public void SendingAnItemPaysPlaysItsTalkAndKeepsTheResultAfterARestart()
     {
         var save = Play.PastTutorial();

@@ -81,8 +81,10 @@ public class OnlineTests
             Assert.Equal(new[] { "DropPoint", "MyLove.", "ポストアポカリプスベーカリー", "TimeMachine" }, apps.Select(a => a.TextAppName.text));
             Assert.All(apps, a => Assert.True(a.TextDescription.text != "" && a.TextDescription_Long.text != "" && a.ImageIcon.sprite != null));
             Assert.Equal("和她的恋爱故事", apps[1].TextDescription.text);
-            apps[1].GetComponent<Button>().onClick.Invoke();
-            Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.zalrotor.MyLove" }, Application.OpenedURLs);
+            // closed and shown again, its apps can still be pressed
+            Play.Do("press ButtonADRenkeiCR 2", "press ButtonCloseADRenkei", "press ButtonOtherGame", "wait 1", "press ButtonADRenkeiCR 1");
+            Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.zalrotor.MyLove", "https://play.google.com/store/apps/details?id=com.zalrotor.DropPoint" },
+                Application.OpenedURLs);
 
             // a second start reads the icons from the cache: a cached icon of its own size shows
             string cached = Path.Combine(save, "cache", "ADRenkei_mylove.png");

@@ -110,7 +110,8 @@ public class SdkTests
         Assert.Same(made, Welletec8ADS.Instance);
         Assert.Equal("welletec8androidtounityads", made.name);
         Assert.NotNull(made.bannerInstall);   // created: its OnSingletonInit ran
-        Play.Do("scene RankingScene");
+        Play.Do("press ButtonMenuOpen", "press ButtonRanking");
+        Assert.Equal("RankingScene", Host.ActiveScene);
         Assert.Same(made, Assert.Single(All()));
         Assert.Same(made, Welletec8ADS.Instance);
 
