@@ -105,9 +105,12 @@ public class MenuTests
         Assert.False(Play.Data.AD_Purchased);
         Play.Do("press ButtonCancel_AD");
         Assert.False(Shown("PanelIAPDetail_AD"));
+        // the purchase is over: coming back to the game plays a talk again
+        Play.Do("press ButtonSettingClose", "pause", "resume");
+        Assert.NotEmpty(Play.TalkToEnd());
 
         Application.internetReachability = NetworkReachability.NotReachable;
-        Play.Do("press ButtonInfinity");
+        Play.Do("press ButtonSetting", "press ButtonInfinity");
         Assert.False(Shown("PanelSetting"));
         Assert.False(Shown("PanelIAPDetail_InfinityEnergy"));
         Assert.Equal("请查看网络连接，确认是否开了飞行模式。", Play.TalkToEnd()[0]);
@@ -126,6 +129,8 @@ public class MenuTests
         }
         Assert.StartsWith("唔……感觉", Buy("AD", "AD")[0]);
         Assert.True(Play.Data.AD_Purchased && Play.Data.AD_Setting);
+        Play.Do("pause", "resume");
+        Assert.NotEmpty(Play.TalkToEnd());
         Assert.StartsWith("哈……时空间", Buy("Infinity", "InfinityEnergy")[0]);
         Assert.True(Play.Data.INFINITY_Purchased && Play.Data.INFINITY_Setting);
         Assert.Equal(Color.red, Play.GC._GuageEN.color);

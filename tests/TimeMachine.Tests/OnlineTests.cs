@@ -29,12 +29,12 @@ public class OnlineTests
         var fromFiles = Directory.GetFiles(ShippedTalk).SelectMany(File.ReadAllLines).Select(l => l.Split(',')[1]).ToHashSet();
         var server = NewServer();
         string save = Play.PastTutorial();
-        Play.Data.IsUpdate30MessageIsDone = true;
-        Play.Data.DataSave();
-        Play.Start(save, server.Address);
+        Play.Start(save, server.Address);   // the update-3.0 message plays: no talk data is built in this session
         Play.TalkToEnd();
 
-        Play.Do("press ButtonSetting");
+        Play.Do("press ButtonSetting", "press ButtonResetGrobalData");
+        Assert.Equal("对话数据重置了", Processing);
+        Play.Do("wait 5");
         GameObject.Find("ButtonLoadFromInternet").GetComponent<Button>().onClick.Invoke();
         Host.Frame();
         Assert.Equal("正在检测对话数据更新……", Processing);

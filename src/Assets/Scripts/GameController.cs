@@ -1436,7 +1436,7 @@ public class GameController : MonoBehaviour
 
                 break;
             case EffectType.EV_PurchaseEnd:
-                _NowPurchasing = true;
+                _NowPurchasing = false;
                 break;
         }
 
@@ -3602,6 +3602,7 @@ public class GameController : MonoBehaviour
         _NowPanelIAP.Disappear();
 
         _NowPanelIAP = null;
+        _NowPurchasing = false;
     }
 
 

@@ -25,7 +25,9 @@ public class TalkDataController : MonoBehaviour {
 		}
 		_dataManager.ResetGrobalData();
 		_ListTalkIDStock_Grobal.Clear();
-		_DicGrobalTalkData.Clear();
+		if(_DicGrobalTalkData != null) {
+			_DicGrobalTalkData.Clear();
+		}
 	}
 
 	public enum Status{
