@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
     public class Object

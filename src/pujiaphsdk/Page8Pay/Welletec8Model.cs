@@ -8,14 +8,14 @@ using UnityEditor;
 #endif
 
 //buy
-[SerializeField]
+[Serializable]
 public class Welletec8PayModelOutput {
 	public string success;
 	public string message;
 	public string produceid;
 }
 // price
-[SerializeField]
+[Serializable]
 public class Welletec8PriceGet {
 	public bool success;
 	public string pujiatype;
@@ -23,7 +23,7 @@ public class Welletec8PriceGet {
 	public string value;
 }
 // restore
-[SerializeField]
+[Serializable]
 public class Welletec8ReStoreGet {
 	public bool success;
 	public string pujiatype;
@@ -32,7 +32,7 @@ public class Welletec8ReStoreGet {
 }
 
 //商品信息
-[SerializeField]
+[Serializable]
 public class Welletec8Product {
 	//商品ID
 	public string purchaseID;
