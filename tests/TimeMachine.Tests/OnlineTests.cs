@@ -65,6 +65,27 @@ public class OnlineTests
     }
 
     [Fact]
+    public void NewTalkFileBeforeAnyTalkKeepsTheStoredFiles()
+    {
+        string save = Play.PastTutorial();
+        Play.Do("press ButtonSetting", "press ButtonLoadFromInternet", "wait 1", "press ButtonSettingClose");
+        var folder = Directory.CreateTempSubdirectory("talk").FullName;
+        File.WriteAllText(Path.Combine(folder, "talk04.csv"), "g100,新的对话。,0\n");
+        File.SetLastWriteTimeUtc(Path.Combine(folder, "talk04.csv"), DateTime.UtcNow.AddHours(1));
+        var server = new StandInServer(Play.FreePort(), folder);
+        server.Start();
+        Play.Start(save, server.Address);   // the update-3.0 message: no talk is asked for before the sync
+        Play.TalkToEnd();
+        Play.Do("press ButtonSetting", "press ButtonLoadFromInternet", "wait 1", "press ButtonSettingClose");
+        server.Stop();
+        Assert.Equal(6, Play.Data.ListTalkIDStock_Grobal.Count);
+        UnityEngine.Random.InitState(1);
+        for (int i = 0; i < 20 && Play.Data.ListTalkIDStock_Grobal.Count > 0; i++)
+            Assert.NotEqual("呼啊啊啊啊……", ResumeTalk());
+        Assert.Empty(Play.Data.ListTalkIDStock_Grobal);
+    }
+
+    [Fact]
     public void OtherGamesPanelListsTheAppsOpensTheirStoreAndCachesIcons()
     {
         var server = NewServer();

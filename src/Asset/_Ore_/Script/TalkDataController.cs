@@ -69,7 +69,7 @@ public class TalkDataController : MonoBehaviour {
 				}
 				_dataManager.TalkDataFileNameList = _ListNewFileName;
 				if(_DicGrobalTalkData == null) {
-					_DicGrobalTalkData = new Dictionary<string, List<page>>();
+					_DicGrobalTalkData = CreateDicGrobalTalkData();
 				}
 				foreach(var FileData in _ListNewFileData) {
 					Dictionary<string, List<page>> _Dic = ConvertCsvToTalkData(FileData);
