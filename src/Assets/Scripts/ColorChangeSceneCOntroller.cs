@@ -90,7 +90,7 @@ public class ColorChangeSceneCOntroller : MonoBehaviour {
         _Audios[1].PlayOneShot(_AC_Button);
 
         int key = (int)_nowColor;
-        int maxType = 12;
+        int maxType = (int)SisonColorType.Count;
         key++;
         if (key == maxType) {
             key = 0;
@@ -111,7 +111,7 @@ public class ColorChangeSceneCOntroller : MonoBehaviour {
         int key = (int)_nowColor;
         key--;
         if (key < 0) {
-            int maxType = 12;
+            int maxType = (int)SisonColorType.Count;
             key = maxType - 1;
         }
         _nowColor = (SisonColorType)key;

@@ -193,7 +193,7 @@ public class GameController : MonoBehaviour
         _SpriteCoverAll = GameObject.Find("SpriteCoverAll").GetComponent<SpriteCoverAllController>();
 
         _EndingAllUnlocked = true;
-        for (int i = 0; i < 9; ++i)
+        for (int i = 0; i < (int)EndingType.ED_Count; ++i)
         {
             EndingType type = (EndingType)Enum.ToObject(typeof(EndingType), i);
             if (!_dataManager.GetEndingIsUnLocked(type))
@@ -1069,7 +1069,7 @@ public class GameController : MonoBehaviour
                 _dataManager.FromEndingLisetScene = false;
 
                 //未解放のエンディングを判定
-                for (int i = 1; i < 9; ++i)
+                for (int i = 1; i < (int)EndingType.ED_Count; ++i)
                 {
                     EndingType type = (EndingType)i;
                     if (!_dataManager.GetEndingIsUnLocked(type) && EndingFragCheck(type))
@@ -1091,7 +1091,7 @@ public class GameController : MonoBehaviour
                     return;
                 }
                 //解放済みのエンディングを判定
-                for (int i = 2; i < 9; ++i)
+                for (int i = 2; i < (int)EndingType.ED_Count; ++i)
                 {
                     EndingType type = (EndingType)i;
                     if (_dataManager.GetEndingIsUnLocked(type) && EndingFragCheck(type))
@@ -1319,7 +1319,7 @@ public class GameController : MonoBehaviour
 
                 case EndingType.ED_ChangeTheWorld:
                     //そして世界へ
-                    for (int i = 0; i < 8; ++i)
+                    for (int i = 0; i < (int)EndingType.ED_ChangeTheWorld; ++i)
                     {
                         EndingType endingType = (EndingType)i;
                         if(!_dataManager.GetEndingIsUnLocked(endingType))

@@ -148,7 +148,7 @@ public class TalkDataController : MonoBehaviour {
 			_ListTalkIDStock_Grobal.Add(item.Key);
 		}
 		_dataManager.ListTalkIDStock_Grobal = _ListTalkIDStock_Grobal;
-		for(int i= 0; i < 101; i++) {
+		for(int i= 0; i < Constants.LocalTalkDataCount; i++) {
 			_ListTalkIDStock_Local.Add(i);
 		}
 		_dataManager.ListTalkIDStock_Local = _ListTalkIDStock_Local;

@@ -20,7 +20,7 @@ public class ChangeColor : MonoBehaviour
 
     private void Reflesh()
     {
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < (int)SisonColorType.Count; i++)
         {
             SisonColorType cType = (SisonColorType)i;
             int index = 0;
