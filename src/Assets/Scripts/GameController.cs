@@ -195,7 +195,7 @@ public class GameController : MonoBehaviour
         _EndingAllUnlocked = true;
         for (int i = 0; i < (int)EndingType.ED_Count; ++i)
         {
-            EndingType type = (EndingType)Enum.ToObject(typeof(EndingType), i);
+            EndingType type = (EndingType)i;
             if (!_dataManager.GetEndingIsUnLocked(type))
             {
                 _EndingAllUnlocked = false;
@@ -901,7 +901,7 @@ public class GameController : MonoBehaviour
                         int addHP = getItemAddHP(_nowSendItem);
 
                         //EXP増減
-                        int addEXP = (int)((float)getItemAddEXP(_nowSendItem) * 1.3f);//EXP増加を1.3倍
+                        int addEXP = (int)(getItemAddEXP(_nowSendItem) * 1.3f);//EXP増加を1.3倍
                         if (!_EndingAllUnlocked)
                         {
                             int valueEXP = _dataManager.GetEXP();
@@ -3890,8 +3890,7 @@ public class GameController : MonoBehaviour
         //連続出現は避ける
         if (_LastRewardTime > -9999f)
         {
-            float ti = Time.time; 
-            float subti = ti - _LastRewardTime;
+            float subti = Time.time - _LastRewardTime;
             if(subti < 180f)
             {
                 Debug.Log("Rewoard Time from Last = " + subti);

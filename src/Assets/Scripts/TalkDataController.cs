@@ -205,7 +205,7 @@ public class TalkDataController : MonoBehaviour {
 				_List = new List<page>();
 			}
 			string _Data = _CsvLine[(int)DataType.Data];
-			EffectType _EffectType = (EffectType)System.Enum.ToObject(typeof (EffectType), int.Parse(_CsvLine[(int)DataType.Event]));
+			EffectType _EffectType = (EffectType)int.Parse(_CsvLine[(int)DataType.Event]);
 			_List.Add(new page(_Data, _EffectType));
 		}
 		if(_List.Count > 0) {

@@ -55,8 +55,7 @@ public class PanelADRenkeiCR : AnimationCanvasGroupCR
     public override void ButtonAllActive()
     {
         base.ButtonAllActive();
-        var tmpAny = Content.GetComponentsInChildren<Button>();
-        foreach (Button button in tmpAny)
+        foreach (Button button in Content.GetComponentsInChildren<Button>())
         {
             button.interactable = true;
         }
@@ -68,8 +67,7 @@ public class PanelADRenkeiCR : AnimationCanvasGroupCR
     public override void ButtonClosePushed()
     {
         base.ButtonClosePushed();
-        var tmpAny = Content.GetComponentsInChildren<Button>();
-        foreach (Button button in tmpAny)
+        foreach (Button button in Content.GetComponentsInChildren<Button>())
         {
             button.interactable = false;
         }
