@@ -1344,8 +1344,8 @@ public class GameController : MonoBehaviour
     //テキストを１ページずつセットしていく
     private void SetNextLine()
     {
-        page page01 = _textList[currentPage];
-        switch (page01.effect)
+        page p = _textList[currentPage];
+        switch (p.effect)
         {
             case EffectType.EV_Nothing:
 
@@ -1400,7 +1400,7 @@ public class GameController : MonoBehaviour
             case EffectType.EV_FoodComplete:
 
                 EventFragType type = EventFragType.F_Count;
-                switch (page01.effect)
+                switch (p.effect)
                 {
                     case EffectType.EV_FloweBase:
                         type = EventFragType.F_FlowerBase;
@@ -1424,7 +1424,7 @@ public class GameController : MonoBehaviour
                 _dataManager.SetEventFragUnlock(type, true);
                 _dataManager.DataSave();
 
-                eventStart(page01.effect);
+                eventStart(p.effect);
 
                 return;
 
@@ -1440,7 +1440,7 @@ public class GameController : MonoBehaviour
                 break;
         }
 
-        currentText = page01.text;
+        currentText = p.text;
         currentPage++;
 
         //今現在の時点での表示時間をリセット
@@ -3927,11 +3927,11 @@ public class GameController : MonoBehaviour
             if(obj.Equals(Welletec8ADS.VideoAdCanSendReward)){
                 Debug.Log("The ad was successfully shown.");
 
-                int addEN = _dataManager.GetEN();
-                addEN = addEN + 2200;
-                addEN = Mathf.Min(addEN,10000);
-                _dataManager.SetEN(addEN);
-                _GuageEN.GetComponent<GuageBController>()._nowValue = addEN;
+                int valueEN = _dataManager.GetEN();
+                valueEN = valueEN + 2200;
+                valueEN = Mathf.Min(valueEN,10000);
+                _dataManager.SetEN(valueEN);
+                _GuageEN.GetComponent<GuageBController>()._nowValue = valueEN;
 
                 eventStart(TalkType.T_RewardAD_Success);
 

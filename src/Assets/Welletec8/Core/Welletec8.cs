@@ -51,20 +51,20 @@ public class Welletec8CoreModel {
         }
         public static int getLanguage()
         {
-            int lift = PlayerPrefs.GetInt("welletec8language", -1);
-            if (lift != -1) return lift;
+            int language = PlayerPrefs.GetInt("welletec8language", -1);
+            if (language != -1) return language;
             try
             {
                 AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 AndroidJavaObject activity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
-                lift = activity.Call<int>("getLanguage");
+                language = activity.Call<int>("getLanguage");
             }
             catch (Exception)
             {
-                lift = 0;
+                language = 0;
             }
-            PlayerPrefs.SetInt("welletec8language", lift);
-            return lift;
+            PlayerPrefs.SetInt("welletec8language", language);
+            return language;
         }
 
         public static IEnumerator ShareApplication(string text, string url = null, string texture = null) {
@@ -100,11 +100,11 @@ public class Welletec8CoreModel {
             }
         }
         public static void ShareApplication(string text, string url = null, Texture2D texture = null) {
-            string qrcoderesult = string.Empty;
+            string textureBase64 = string.Empty;
             if (texture != null) {
                 byte[] _bytes;
                 _bytes = texture.EncodeToPNG();
-                qrcoderesult = Convert.ToBase64String(_bytes);
+                textureBase64 = Convert.ToBase64String(_bytes);
             }
             if (url == null) {
                 url = "https://www.gameportal.example/library/game/" + data.pack + "/";
@@ -112,7 +112,7 @@ public class Welletec8CoreModel {
 
             AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject activity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
-            activity.Call("doShare", text, url, qrcoderesult);
+            activity.Call("doShare", text, url, textureBase64);
         }
 
 
