@@ -1,4 +1,4 @@
-// Jobs 9-13 and 15: the menu, share, settings, purchases, restore and the reward video, pressed as a player does.
+// The menu, share, settings, purchases, restore and the reward video, pressed as a player does.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 16 and 17: the online talk data and the other games (ADRenkei), each against its own server stand-in.
+// The online talk data and the other games (ADRenkei), each against its own server stand-in.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
