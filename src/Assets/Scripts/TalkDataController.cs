@@ -73,6 +73,9 @@ public class TalkDataController : MonoBehaviour {
 				}
 				foreach(var FileData in _ListNewFileData) {
 					Dictionary<string, List<page>> _Dic = ConvertCsvToTalkData(FileData);
+					if(_Dic == null) {
+						continue;
+					}
 					_DicGrobalTalkData = MergeTalkData(ref _DicGrobalTalkData, ref _Dic);
 					foreach(var item in _Dic) {
 						_ListTalkIDStock_Grobal.Add(item.Key);
