@@ -331,7 +331,8 @@ public class GameController : MonoBehaviour
     //前回起動からの差分時間のHP/ENを計算
     private void TimeGoesCheck()
     {
-        if (_dataManager == null)
+        //アイテム送信中は送信完了まで計算しない（送信完了時に保存値を上書きするため）
+        if (_dataManager == null || _gameMode == GameMode.G_ItemSend)
         {
             return;
         }
@@ -3303,7 +3304,7 @@ public class GameController : MonoBehaviour
                 return;
             }
 
-            if (!_NowPurchasing)
+            if (!_NowPurchasing && _gameMode != GameMode.G_ItemSend)
             {
                 //ハートイベント
                 eventStart(TalkType.T_Random);
