@@ -300,7 +300,7 @@ public class ADRenkeiCR : MonoBehaviour
             {
                 yield return www.SendWebRequest();
 
-                if (www.isNetworkError)
+                if (www.isNetworkError || www.isHttpError)
                 {
                     Debug.Log(www.error);
                     yield break;
